@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/////////////////////////////////////////////////////////////
+// Enumeration for behavior of the object
+/////////////////////////////////////////////////////////////
+public enum TargetBehavior
+{
+	/// <summary>
+	/// Values are implicit from 0, so inserting a member renumbers every later one.
+	/// </summary>
+	Static,
+	Moving,
+	Flying,
+};
+
+/////////////////////////////////////////////////////////////
+// Enumeration for states of behavior
+/////////////////////////////////////////////////////////////
+public enum AIState
+{
+	Idle,
+	Patrol,
+	Attacking,
+	TurnPosition,
+}

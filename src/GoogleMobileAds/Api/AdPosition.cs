@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        /// <summary>
+        /// Explicit values 0 to 5; Top is 0 and so the default.
+        /// </summary>
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5
+    }
+}
