@@ -40,8 +40,7 @@ public class TimeScoreManager : MonoBehaviour {
 
 		currentcheckpoint = CheckpointsList [getSelectedMission - 1];
 
-		// Here the helicopter index is treated as one-based, unlike the other scripts.
-		HelicopterList [getSelectedHelicopter - 1].gameObject.SetActive (true);
+		HelicopterList [getSelectedHelicopter].gameObject.SetActive (true);
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,3 @@
+// Plain stand-in of DOTween: the namespace that three scripts import and call nothing of.
+namespace DG.Tweening {
+}
