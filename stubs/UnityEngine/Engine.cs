@@ -16,7 +16,7 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		static readonly List<Routine> routines = new List<Routine> ();
 		internal static int? pendingLevel;
-		static float time;
+		static double time;
 		static int frame;
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace UnityEngine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public int frame;
-			public float resumeAt;
+			public double resumeAt;
 		}
 	}
 }
