@@ -58,9 +58,9 @@ public class LevelFailed : MonoBehaviour {
 			GameObject.Find ("AdsInAppManager").GetComponent<AdsInappManager> ().showVideoAd ();
 		} else {
 			GameObject.Find ("AdsInAppManager").GetComponent<AdsInappManager> ().showInterstitialAd ();
-			GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().DisplayPopUp ();
-			GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().popUpHeadingText.text = "Sorry";
-			GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().popUpMessageText.text = "No Game Available. Please try again later!";
+			GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().DisplayPopUp ();
+			GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().popUpHeadingText.text = "Sorry";
+			GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().popUpMessageText.text = "No Game Available. Please try again later!";
 		}
 	}
 }

@@ -19,20 +19,17 @@ public class MainGameLogic : MonoBehaviour {
 
 		currentLevel = PlayerPrefs.GetInt ("MissionSelected");
 
-		// Mode 0 forces level 1 but leaves currentLevelGameObject unset, so the spawn loop below
-		// needs it set elsewhere.
+		// Free flight (mode 0) flies in level 1.
 		if (PlayerPrefs.GetInt ("modeSelected") == 0) {
 			currentLevel = 1;
 		} 
-		else if (PlayerPrefs.GetInt ("modeSelected") == 1) {
-			foreach (Transform child in levelsContainer.transform) {
-				
-				if (child.name == "Level_" + currentLevel) {
-					currentLevelGameObject = child.gameObject;
-					currentLevelGameObject.SetActive (true);
-				}
-			}	
-		}
+		foreach (Transform child in levelsContainer.transform) {
+			
+			if (child.name == "Level_" + currentLevel) {
+				currentLevelGameObject = child.gameObject;
+				currentLevelGameObject.SetActive (true);
+			}
+		}	
 		
 		int helicopter_selected = PlayerPrefs.GetInt ("SelectedHelicopter");
 

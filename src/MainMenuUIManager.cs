@@ -63,10 +63,7 @@ public class MainMenuUIManager: MonoBehaviour{
 		// it does nothing here.
 		if((Input.GetKeyDown(KeyCode.Escape)) && (mainMenu.gameObject.activeInHierarchy))
 		{
-			// Looks up "PopupManager", while other methods look up "PopUpManager". GameObject.Find
-			// matches names exactly, so both spellings resolve only if objects with those names
-			// exist.
-			GameObject.Find("PopupManager").GetComponent<PopUpManager>().displayApplicationQuitPopup();
+			GameObject.Find("PopUpManager").GetComponent<PopUpManager>().displayApplicationQuitPopup();
 		}
 	}
 	
@@ -115,9 +112,8 @@ public class MainMenuUIManager: MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// Uses the "mission{n}Locked" key for the lock state, but reads price, details and reward from
-	/// "Mission{n}..." and "Level{n}..." keys. The "levelStatus" flag is written as 1 when locked
-	/// and 0 when unlocked.
+	/// Shows mission num: its price while locked, its objective and its reward. The "levelStatus"
+	/// flag is written as 1 when locked and 0 when unlocked.
 	/// </summary>
 	public void LevelSelected(int num)
 	{
@@ -126,8 +122,8 @@ public class MainMenuUIManager: MonoBehaviour{
 		if(PlayerPrefs.GetInt("mission" + num + "Locked") == 1)
 		{
 			missionPrice.text = "UNLOCK FOR " + PlayerPrefs.GetInt("Mission"+ num + "Price");
-			missionDetails.text = PlayerPrefs.GetString("Mission" + num + "Details");
-			rewardAmount.text = "" + PlayerPrefs.GetInt("Level" + num + "Reward");
+			missionDetails.text = PlayerPrefs.GetString("Mission" + num + "Objective");
+			rewardAmount.text = "" + PlayerPrefs.GetInt("Mission" + num + "Reward");
 			levelToPlay = num;
 			
 			PlayerPrefs.SetInt("levelStatus", 1);
@@ -136,8 +132,8 @@ public class MainMenuUIManager: MonoBehaviour{
 		else
 		{
 			missionPrice.text = "UNLOCKED";
-			missionDetails.text = PlayerPrefs.GetString("Mission" + num + "Details");
-			rewardAmount.text = "" + PlayerPrefs.GetInt("Level" + num + "Reward");
+			missionDetails.text = PlayerPrefs.GetString("Mission" + num + "Objective");
+			rewardAmount.text = "" + PlayerPrefs.GetInt("Mission" + num + "Reward");
 			levelToPlay = num;
 			
 			PlayerPrefs.SetInt("levelStatus", 0);
@@ -299,9 +295,8 @@ public class MainMenuUIManager: MonoBehaviour{
 	
 	public void levelSelectNextButtonPressed()
 	{
-		// Checks the "Level{levelToPlay}Locked" key, while the mission it stores is count.
-		// levelToPlay is set only by LevelSelected, so it stays 0 until that method runs.
-		if(PlayerPrefs.GetInt("Level" + levelToPlay + "Locked") == 1)
+		// Refuses the mission on show, count, while it is locked.
+		if(PlayerPrefs.GetInt("mission" + count + "Locked") == 1)
 		{
 			GameObject.Find("PopUpManager").GetComponent<PopUpManager>().DisplayPopUp();
 			GameObject.Find("PopUpManager").GetComponent<PopUpManager>().popUpHeadingText.text = "Sorry";
@@ -343,9 +338,9 @@ public class MainMenuUIManager: MonoBehaviour{
 		else
 		{
 			GameObject.Find("AdsInAppManager").GetComponent<AdsInappManager>().showInterstitialAd();
-			GameObject.Find ("PopupManager").GetComponent<PopUpManager>().DisplayPopUp();
-			GameObject.Find("PopupManager").GetComponent<PopUpManager>().popUpHeadingText.text = "Sorry";
-			GameObject.Find("PopupManager").GetComponent<PopUpManager>().popUpMessageText.text = "No Game Available. Please try again later!";
+			GameObject.Find ("PopUpManager").GetComponent<PopUpManager>().DisplayPopUp();
+			GameObject.Find("PopUpManager").GetComponent<PopUpManager>().popUpHeadingText.text = "Sorry";
+			GameObject.Find("PopUpManager").GetComponent<PopUpManager>().popUpMessageText.text = "No Game Available. Please try again later!";
 		}
 	}
 }

@@ -272,4 +272,53 @@ public class PlayerTests {
 		Assert.True (music.isPlaying);
 		Assert.Equal (1, Count ("GlobalGameObject") * Count ("SoundManager") * Count ("MusicManager") * Count ("AdsInAppManager") * Count ("CrossPromotion"));
 	}
+
+	[Fact]
+	public void EscapeOnTheMainMenuAsksWhetherToQuitAndYesQuits () {
+		Assert.DoesNotContain ("quitPopUpPanel", Run ("playPressed", "escape"));
+		Assert.Contains ("quitPopUpPanel: Do you want to quit?", Run ("HelicopterBackButtonPressed", "escape"));
+		Assert.DoesNotContain ("quitPopUpPanel", Run ("quitNoClicked"));
+		Assert.EndsWith ("quit\n", Run ("escape", "quitYesClicked"));
+		Assert.True (Engine.quitRequested);
+	}
+
+	[Fact]
+	public void StartingALockedMissionIsRefusedAnOpenOneOpensTheControlsAndLevelSelectedShowsAMission () {
+		Run ("playPressed", "NextButtonPressed", "modeSelected 2", "GetNextMissionPressed");
+		Assert.Contains ("popUpMessageText: Please unlock this level first", Run ("levelSelectNextButtonPressed"));
+		string screen = Run ("closePopUp", "LevelSelected 3");
+		Assert.Contains ("missionDetails: Destroy the truck in the compound being guarded by anti-aircraft guns\nrewardAmount: 250\nmissionPrice: UNLOCK FOR 400", screen);
+		Assert.Contains ("controlSelect: SELECT CONTROLS", Run ("GetPreviousMissionPressed", "levelSelectNextButtonPressed"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("MissionSelected"));
+	}
+
+	[Fact]
+	public void GameplayPlacesTheChosenHelicopterAtItsLevelsSpawnPointAndFreeFlightInLevelOne () {
+		PlayerPrefs.SetInt ("mission3Locked", 0);
+		StartMission (3);
+		Transform helicopter = GameObject.Find ("Helicopter1").transform;
+		Assert.Equal (300, helicopter.position.x);
+		Assert.Equal (48, helicopter.eulerAngles.y);
+		Assert.Equal (helicopter.position.z - 10, GameObject.Find ("mainCamera").transform.position.z);
+		Assert.False (GameObject.Find ("Helicopter2"));
+		Assert.True (GameObject.Find ("CNJoystick"));
+		Assert.False (Find<AudioSource> ("MusicManager").isPlaying);
+		Run ("MainMenuClicked", "playPressed", "NextButtonPressed", "modeSelected 1", "controlSelected 1");
+		Assert.True (GameObject.Find ("Level_1"));
+		Assert.Equal (100, GameObject.Find ("Helicopter1").transform.position.x);
+		Assert.False (GameObject.Find ("CNJoystick"));
+	}
+
+	[Fact]
+	public void VideoForCoinsWithoutAVideoShowsTheSorryPopupAndWithOnePlaysIt () {
+		Assert.Contains ("popUpMessageText: No Game Available. Please try again later!", Run ("moreVideoCoinsClicked"));
+		StartMission (1);
+		Win ();
+		Assert.Contains ("popUpMessageText: No Game Available. Please try again later!", Run ("moreVideoCoinsClicked"));
+		Run ("replayClicked", "hit Helicopter1 100", "wait 4");
+		Assert.Contains ("popUpMessageText: No Game Available. Please try again later!", Run ("moreVideoCoinsClicked"));
+		Find<AdsInappManager> ("AdsInAppManager").videoAvailable = true;
+		Assert.DoesNotContain ("No Game Available", Run ("closePopUp", "moreVideoCoinsClicked"));
+		Assert.Contains ("ads: a video plays", log.ToString ());
+	}
 }
