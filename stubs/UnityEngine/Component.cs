@@ -29,14 +29,16 @@ namespace UnityEngine {
 		/// objects only.
 		/// </summary>
 		public T GetComponentInChildren<T> () {
-			T found = gameObject.activeInHierarchy ? GetComponent<T> () : default (T);
-			foreach (Transform child in transform) {
-				if (found != null) {
-					break;
-				}
-				found = child.GetComponentInChildren<T> ();
+			if (gameObject.activeInHierarchy && GetComponent<T> () != null) {
+				return GetComponent<T> ();
 			}
-			return found;
+			foreach (Transform child in transform) {
+				T found = child.GetComponentInChildren<T> ();
+				if (found != null) {
+					return found;
+				}
+			}
+			return default (T);
 		}
 
 		/// <summary>

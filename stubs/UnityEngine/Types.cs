@@ -4,6 +4,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
+	/// <summary>
+	/// A point, a direction or a set of angles.
+	/// </summary>
 	public struct Vector3 {
 
 		public float x;
@@ -38,6 +41,9 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// Number helpers.
+	/// </summary>
 	public static class Mathf {
 
 		public static int RoundToInt (float f) {
@@ -71,6 +77,9 @@ namespace UnityEngine {
 		Escape = 27
 	}
 
+	/// <summary>
+	/// The keys and the tilt, set by the host.
+	/// </summary>
 	public static class Input {
 
 		/// <summary>
@@ -88,6 +97,9 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// The frame's time and the game's speed.
+	/// </summary>
 	public static class Time {
 
 		/// <summary>
@@ -98,6 +110,9 @@ namespace UnityEngine {
 		public static float timeScale { get; set; } = 1;
 	}
 
+	/// <summary>
+	/// Scene loading and quitting.
+	/// </summary>
 	public static class Application {
 
 		/// <summary>
@@ -124,12 +139,21 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// A sound, by name only.
+	/// </summary>
 	public class AudioClip : Object {
 	}
 
+	/// <summary>
+	/// A picture, by name only.
+	/// </summary>
 	public class Sprite : Object {
 	}
 
+	/// <summary>
+	/// A camera that renders nothing; its object's active state is what the scripts switch.
+	/// </summary>
 	public class Camera : Behaviour {
 	}
 

@@ -3,11 +3,17 @@ using System;
 
 namespace UnityEngine.UI {
 
+	/// <summary>
+	/// A label.
+	/// </summary>
 	public class Text : Behaviour {
 
 		public string text { get; set; } = "";
 	}
 
+	/// <summary>
+	/// A picture on screen.
+	/// </summary>
 	public class Image : Behaviour {
 
 		public Sprite sprite { get; set; }
