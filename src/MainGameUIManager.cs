@@ -124,6 +124,7 @@ public class MainGameUIManager : MonoBehaviour {
 		else if (i == 2) {
 			i=1;
 			Helicopters [helicopterSelected].GetComponent<HelicopterController> ().gunCamActive = true;
+			mainCamera.gameObject.SetActive (false);
 			topCamera.gameObject.SetActive (false);
 			gunCamera[helicopterSelected].gameObject.SetActive (true);	
 		}

@@ -47,12 +47,14 @@ public class MusicManager : MonoBehaviour {
 	
 	public void pauseMusic()
 	{
-		gameObject.GetComponent<AudioSource>().enabled = false;
+		gameObject.GetComponent<AudioSource>().Pause();
+		enabled = false;
 	}
 
 	public void resumeMusic()
 	{
-	gameObject.GetComponent<AudioSource>().enabled = true;
+	enabled = true;
+	gameObject.GetComponent<AudioSource>().UnPause();
 	}
 	
 	public void changeMusic()

@@ -47,7 +47,7 @@ public class ThrottleControl : MonoBehaviour {
 		if (helicopter) {
 			if (helicopter.GetComponent<HelicopterController> ()) {
 		// Slider bands: at least 0.775 climbs fast, above 0.5 climbs slowly, 0.4 to 0.5 falls
-		// slowly, below 0.4 falls fast.
+		// slowly, below 0.4 falls fast, and 0 sets the engine force to zero.
 		if (slider.value >= 77.5f/100)
 			helicopter.GetComponent<HelicopterController>().EngineForce +=0.1f;
 
@@ -57,7 +57,7 @@ public class ThrottleControl : MonoBehaviour {
 		else if (slider.value >= 40f/100 && slider.value <= 50f/100)
 			helicopter.GetComponent<HelicopterController>().EngineForce -=0.008f;
 
-		else if (slider.value < 40f/100)
+		else if (slider.value < 40f/100 && slider.value > 0)
 			helicopter.GetComponent<HelicopterController>().EngineForce -=0.1f;
 
 		else if (slider.value == 0)

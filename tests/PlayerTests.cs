@@ -154,7 +154,7 @@ public class PlayerTests {
 		float height = helicopter.transform.position.y;
 		Run ("slider slider 0.9", "wait 1");
 		Assert.True (helicopter.transform.position.y > height);
-		Run ("slider slider 0", "wait 2");
+		Run ("slider slider 0.2", "wait 2");
 		height = helicopter.transform.position.y;
 		Run ("wait 1");
 		Assert.True (helicopter.transform.position.y < height);

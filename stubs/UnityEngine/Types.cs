@@ -163,6 +163,7 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 
 		bool playing;
+		bool paused;
 
 		public AudioClip clip { get; set; }
 
@@ -175,7 +176,17 @@ namespace UnityEngine {
 		}
 
 		public void Stop () {
+			playing = paused = false;
+		}
+
+		public void Pause () {
+			paused = paused || playing;
 			playing = false;
+		}
+
+		public void UnPause () {
+			playing = playing || paused;
+			paused = false;
 		}
 	}
 }
