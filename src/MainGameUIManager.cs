@@ -10,14 +10,14 @@ public class MainGameUIManager : MonoBehaviour {
 
 	private int helicopterSelected;
 
-	private bool fireMingun = false;
+	private bool fireMinigun = false;
 
 	public Camera[] gunCamera;
 
 	public Image PauseMenu;
 	public Camera mainCamera;
 	public Camera topCamera;
-	private int i;
+	private int activeCamera;
 
 	public Slider healthSlider;
 
@@ -29,7 +29,7 @@ public class MainGameUIManager : MonoBehaviour {
 		helicopterSelected = PlayerPrefs.GetInt ("SelectedHelicopter");
 		// 1 means the gun camera is active and 2 the main camera; cameraClicked toggles between
 		// them.
-		i = 1;
+		activeCamera = 1;
 	}
 	
 	// Update is called once per frame
@@ -43,7 +43,7 @@ public class MainGameUIManager : MonoBehaviour {
 		healthSlider.value = Helicopters [helicopterSelected].GetComponent<DamageManager> ().HP / 100f;
 
 		// Holding the fire button shoots the minigun every frame until pointer up.
-		if (fireMingun == true) {
+		if (fireMinigun == true) {
 			ShootMinigun ();
 		}
 		else return;
@@ -51,11 +51,11 @@ public class MainGameUIManager : MonoBehaviour {
 	}
 
 	public void OnPointerDown(){
-		fireMingun = true;
+		fireMinigun = true;
 	}
 
 	public void OnPointerUp(){
-		fireMingun = false;
+		fireMinigun = false;
 	}
 
 	public void ShootMinigun(){
@@ -112,8 +112,8 @@ public class MainGameUIManager : MonoBehaviour {
 
 	public void cameraClicked()
 	{
-		if (i == 1) {
-			i=2;
+		if (activeCamera == 1) {
+			activeCamera=2;
 			Helicopters [helicopterSelected].GetComponent<HelicopterController> ().gunCamActive = false;
 			gunCamera[helicopterSelected].gameObject.SetActive (false);
 			// Resets the gun aim so it starts level the next time the gun camera is used.
@@ -121,8 +121,8 @@ public class MainGameUIManager : MonoBehaviour {
 			mainCamera.gameObject.SetActive (true);
 		
 		} 
-		else if (i == 2) {
-			i=1;
+		else if (activeCamera == 2) {
+			activeCamera=1;
 			Helicopters [helicopterSelected].GetComponent<HelicopterController> ().gunCamActive = true;
 			mainCamera.gameObject.SetActive (false);
 			topCamera.gameObject.SetActive (false);
