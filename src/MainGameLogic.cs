@@ -31,10 +31,10 @@ public class MainGameLogic : MonoBehaviour {
 			}
 		}	
 		
-		int helicopter_selected = PlayerPrefs.GetInt ("SelectedHelicopter");
+		int helicopterSelected = PlayerPrefs.GetInt ("SelectedHelicopter");
 
 		// SelectedHelicopter is a zero-based index into this array.
-		currentHelicopter = helicopter [helicopter_selected].gameObject;
+		currentHelicopter = helicopter [helicopterSelected].gameObject;
 
 		foreach (Transform child in currentLevelGameObject.transform) {
 			if( child.name == "SpawnPoint" )

@@ -14,7 +14,7 @@ public class ThrottleControl : MonoBehaviour {
 
 	public Slider slider;
 	
-	private int getHelicopter;
+	private int selectedHelicopter;
 	 
 	private int controlsSelected;
 
@@ -30,10 +30,10 @@ public class ThrottleControl : MonoBehaviour {
 			GameObject.Find ("CNJoystick").SetActive(false);
 		}
 
-		getHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
+		selectedHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
 
 
-		helicopter = listHelicopter [getHelicopter];
+		helicopter = listHelicopter [selectedHelicopter];
 
 		helicopter.gameObject.SetActive (true);
 

@@ -14,9 +14,9 @@ public class TimeScoreManager : MonoBehaviour {
 	public Text timeRemaining;
 	private float timer;
 
-	private int getSelectedMission;
+	private int selectedMission;
 
-	private int getSelectedHelicopter;
+	private int selectedHelicopter;
 
 	private GameObject currentcheckpoint;
 
@@ -31,16 +31,16 @@ public class TimeScoreManager : MonoBehaviour {
 		timer = PlayerPrefs.GetInt ("MissionTime");
 
 
-		getSelectedMission = PlayerPrefs.GetInt ("MissionSelected");
+		selectedMission = PlayerPrefs.GetInt ("MissionSelected");
 
-		getSelectedHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
+		selectedHelicopter = PlayerPrefs.GetInt ("SelectedHelicopter");
 
 		// Checkpoint sets are indexed by mission number minus one.
-		CheckpointsList [getSelectedMission - 1].gameObject.SetActive (true);
+		CheckpointsList [selectedMission - 1].gameObject.SetActive (true);
 
-		currentcheckpoint = CheckpointsList [getSelectedMission - 1];
+		currentcheckpoint = CheckpointsList [selectedMission - 1];
 
-		HelicopterList [getSelectedHelicopter].gameObject.SetActive (true);
+		HelicopterList [selectedHelicopter].gameObject.SetActive (true);
 	}
 	
 	// Update is called once per frame
