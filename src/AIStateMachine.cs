@@ -3,11 +3,11 @@ using UnityEngine;
 /////////////////////////////////////////////////////////////
 // Enumeration for behavior of the object
 /////////////////////////////////////////////////////////////
+/// <summary>
+/// Values are implicit from 0, so inserting a member renumbers every later one.
+/// </summary>
 public enum TargetBehavior
 {
-	/// <summary>
-	/// Values are implicit from 0, so inserting a member renumbers every later one.
-	/// </summary>
 	Static,
 	Moving,
 	Flying,

@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Implicit values 0 to 7 in listed order; the default is SpeedUpPressed.
+/// </summary>
 public enum PressedKeyCode
 {
-	/// <summary>
-	/// Implicit values 0 to 7 in listed order; the default is SpeedUpPressed.
-	/// </summary>
 	SpeedUpPressed,
 	SpeedDownPressed,
 	ForwardPressed,

@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Nine regions with implicit values 0 to 8; the default is Top.
+/// </summary>
 public enum TouchPosition
 {
-	/// <summary>
-	/// Nine regions with implicit values 0 to 8; the default is Top.
-	/// </summary>
 	Top,
 	Middle,
 	Bottom,

@@ -3,10 +3,10 @@ using UnityEngine;
 
 namespace ChartboostSDK
 {
+	/// <summary>
+	/// Explicit values pin each code, so reordering members keeps them unchanged.
+	/// </summary>
 	public enum CBClickError {
-		/// <summary>
-		/// Explicit values pin each code, so reordering members keeps them unchanged.
-		/// </summary>
 		UriInvalid = 0,
 		UriUnrecognized = 1,
 		AgeGateFailure = 2,

@@ -2,10 +2,10 @@ using UnityEngine;
 
 namespace ChartboostSDK
 {
+	/// <summary>
+	/// Starts at 1, so default(CBLevelType), 0, matches no member.
+	/// </summary>
 	public enum CBLevelType {
-		/// <summary>
-		/// Starts at 1, so default(CBLevelType), 0, matches no member.
-		/// </summary>
 		HIGHEST_LEVEL_REACHED = 1,
 		CURRENT_AREA = 2,
 		CHARACTER_LEVEL = 3,

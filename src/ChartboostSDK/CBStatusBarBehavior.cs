@@ -3,10 +3,10 @@ using UnityEngine;
 
 namespace ChartboostSDK
 {
+	/// <summary>
+	/// Explicit values 0 to 2; Ignore is 0 and so the default.
+	/// </summary>
 	public enum CBStatusBarBehavior {
-		/// <summary>
-		/// Explicit values 0 to 2; Ignore is 0 and so the default.
-		/// </summary>
 		Ignore = 0,
 		RespectButtons = 1,
 		Respect = 2

@@ -1,10 +1,10 @@
 namespace GoogleMobileAds.Api
 {
+    /// <summary>
+    /// Explicit values 0 to 5; Top is 0 and so the default.
+    /// </summary>
     public enum AdPosition
     {
-        /// <summary>
-        /// Explicit values 0 to 5; Top is 0 and so the default.
-        /// </summary>
         Top = 0,
         Bottom = 1,
         TopLeft = 2,

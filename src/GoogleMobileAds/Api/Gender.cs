@@ -1,10 +1,10 @@
 namespace GoogleMobileAds.Api
 {
+    /// <summary>
+    /// Unknown is 0, so an unset Gender reads as Unknown.
+    /// </summary>
     public enum Gender
     {
-        /// <summary>
-        /// Unknown is 0, so an unset Gender reads as Unknown.
-        /// </summary>
         Unknown = 0,
         Male = 1,
         Female = 2

@@ -1,10 +1,10 @@
 namespace GoogleMobileAds.Api
 {
+    /// <summary>
+    /// The only member, value 0, so it is also the default.
+    /// </summary>
     public enum NativeAdType
     {
-        /// <summary>
-        /// The only member, value 0, so it is also the default.
-        /// </summary>
         CustomTemplate = 0
     }
 }

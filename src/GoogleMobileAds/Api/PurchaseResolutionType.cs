@@ -1,10 +1,10 @@
 namespace GoogleMobileAds.Api
 {
+    /// <summary>
+    /// Failure is 0, so an unset value reads as Failure, never Success.
+    /// </summary>
     public enum PurchaseResolutionType
     {
-        /// <summary>
-        /// Failure is 0, so an unset value reads as Failure, never Success.
-        /// </summary>
         Failure = 0,
         Success = 1,
         Cancelled = 2,

@@ -1,10 +1,10 @@
 namespace GoogleMobileAds.iOS
 {
+    /// <summary>
+    /// Independent flags, so any mix may be set; each defaults to false.
+    /// </summary>
     public struct NativeAdTypes
     {
-        /// <summary>
-        /// Independent flags, so any mix may be set; each defaults to false.
-        /// </summary>
         public bool CustomTemplateAd;
 
         public bool AppInstallAd;
