@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The jobs of scenes 0 to 5, run through the player from a new install, as typed lines.
+/// What scenes 0 to 5 do, run through the player from a new install, as typed lines.
 /// </summary>
 public class PlayerTests {
 

@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Jobs 21 to 24: the scripts on objects that the test makes, run frame by frame.
+/// The scripts that no scene holds, on objects that the test makes, run frame by frame.
 /// </summary>
 public class ScriptTests {
 
