@@ -95,7 +95,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// (host) Puts this object under another one, or at the root when null.
+		/// Puts this object under another one, or at the root when null.
 		/// </summary>
 		public void SetParent (Transform newParent) {
 			if (parent != null) {

@@ -1,4 +1,4 @@
-// Plain stand-in of Unity's engine: (host) the part of Unity's player that runs frames and loads scenes.
+// Plain stand-in of Unity's engine: the part of Unity's player that runs frames and loads scenes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Reflection;
 namespace UnityEngine {
 
 	/// <summary>
-	/// (host) Runs frames: Start once before a behaviour's first Update, then Update, then the due
+	/// Runs frames: Start once before a behaviour's first Update, then Update, then the due
 	/// coroutines, then a pending LoadLevel.
 	/// </summary>
 	public static class Engine {

@@ -61,7 +61,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// (host) The components of type T on active objects, in the order their objects were made.
+		/// The components of type T on active objects, in the order their objects were made.
 		/// </summary>
 		public static T[] FindObjectsOfType<T> () where T : Object {
 			return Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<T> ().ToArray ();
@@ -80,7 +80,7 @@ namespace UnityEngine {
 		public Transform transform { get; private set; }
 
 		/// <summary>
-		/// (host) A new active object at the scene's root.
+		/// A new active object at the scene's root.
 		/// </summary>
 		public GameObject (string name) {
 			this.name = name;
@@ -106,7 +106,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// (host) Adds a component and runs its Awake at once.
+		/// Adds a component and runs its Awake at once.
 		/// </summary>
 		public T AddComponent<T> () where T : Component, new () {
 			T component = new T ();

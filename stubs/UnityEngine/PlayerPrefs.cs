@@ -54,7 +54,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// (host) Forgets every key and deletes the file: a new install.
+		/// Forgets every key and deletes the file: a new install.
 		/// </summary>
 		public static void DeleteAll () {
 			values.Clear ();
@@ -62,7 +62,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// (host) Reads the keys as last saved, dropping what was not saved.
+		/// Reads the keys as last saved, dropping what was not saved.
 		/// </summary>
 		internal static void Load () {
 			values.Clear ();

@@ -83,7 +83,7 @@ namespace UnityEngine {
 	public static class Input {
 
 		/// <summary>
-		/// (host) The keys held down in this frame; cleared at its end.
+		/// The keys held down in this frame; cleared at its end.
 		/// </summary>
 		public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
 
@@ -116,7 +116,7 @@ namespace UnityEngine {
 	public static class Application {
 
 		/// <summary>
-		/// (host) The index of the scene loaded last.
+		/// The index of the scene loaded last.
 		/// </summary>
 		public static int loadedLevel { get; internal set; }
 
